@@ -1,0 +1,9 @@
+namespace MathRocks.ViewModels
+{
+    /// <summary>
+    /// This adds nothing to BaseViewModel.
+    /// </summary>
+    public class SettingsViewModel : BaseViewModel
+    {
+    }
+}
