@@ -1,10 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Documents;
-using System.Windows.Ink;
 using System.Windows.Media;
-using System.Windows.Media.Animation;
 using Microsoft.Phone.Controls;
 using System.Windows.Navigation;
 using Microsoft.Phone.Tasks;
@@ -185,6 +182,16 @@ namespace MathRocks
         }
         private void Save_Click(object sender, EventArgs e)
         {
+            _viewModel = App.ViewModel;
+            _viewModel.A = _a;
+            _viewModel.B = _b;
+            _viewModel.C = _c;
+            _viewModel.D = _d;
+            _viewModel.E = _e;
+            _viewModel.N = _n;
+            _viewModel.Y0 = _y0;
+            _viewModel.Fx = _fx;
+            _viewModel.Fx1 = _fx1;
             App.ViewModel.Save(_viewModel, _sectionIndex, _methodIndex, _guid);
         }
         private void Email_Click(object sender, EventArgs e)

@@ -1,13 +1,9 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Documents;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using System.Windows.Navigation;
 using Microsoft.Phone.Controls;
 using NumericalMethods;
-using System.Windows.Resources;
 using MathRocks.ViewModels;
 using MathRocks.Models;
 using Microsoft.Phone.Tasks;

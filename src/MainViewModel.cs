@@ -4,9 +4,7 @@ using System.Collections.ObjectModel;
 using MathRocks.Models;
 using MathRocks.ViewModels;
 using Microsoft.Phone.Tasks;
-using Microsoft.Phone.Net.NetworkInformation;
 using System.Windows;
-using System.Windows.Resources;
 using NumericalMethods;
 using System.Linq;
 
@@ -35,8 +33,7 @@ namespace MathRocks
         }
 
         /// <summary>
-        /// Builds a StorageItem from the view model's inputs, but this code never passes the item
-        /// to storage.
+        /// Builds a StorageItem from the view model's inputs and stores it under its section.
         /// </summary>
         public void Save(BaseViewModel viewModel, int sectionIndex, int methodIndex, string guid)
         {
@@ -53,11 +50,13 @@ namespace MathRocks
             item.Fx = viewModel.Fx;
             item.Fx1 = viewModel.Fx1;
             item.SectionIndex = sectionIndex;
+            item.Category = Items[sectionIndex];
             item.MethodIndex = methodIndex;
 
             item.CustomName = "no name";
             item.DateAdded = DateTime.Now;
             item.Id = Guid.NewGuid();
+            storage.Save(item);
 
             NotifyPropertyChanged("StorageItems");
 

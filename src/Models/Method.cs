@@ -27,7 +27,7 @@ namespace MathRocks.Models
         /// <summary>
         /// Not an XML attribute, so it stays null after deserialization unless set elsewhere.
         /// </summary>
-        public Section Section { get; set; }
+        public MathRocks.Section Section { get; set; }
 
         public double Opacity
         {

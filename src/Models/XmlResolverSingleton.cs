@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Reflection;
 using System.IO;
@@ -16,36 +17,28 @@ namespace MathRocks.Models
         public Section[] Sections { get; set; }
     }
 
-    /// <summary>
-    /// Catalogue loaded once, on first use of the type, and shared by all callers.
-    /// </summary>
-    public class XmlResolverSingleton
+    public static class XmlResolverSingleton
     {
-        private static readonly XmlHelper instance = Load();
+        /// <summary>
+        /// The list is loaded on first access. Assigning null forces a reload on the next read.
+        /// </summary>
+        public static List<MathRocks.Section> _instance;
 
-        public static Section[] Instance
+        public static List<MathRocks.Section> Instance
         {
             get
             {
-                return instance.Sections;
+                if (_instance == null)
+                {
+                    SettingsManager sm = new SettingsManager();
+                    // en-US reads Methods.xml. Any other culture, for example de-DE, reads
+                    // Methods.de-DE.xml, and that file must exist.
+                    var file = sm.CurrentCulture == "en-US" ? "Methods.xml" : string.Format("Methods.{0}.xml", sm.CurrentCulture);
+                    _instance = new XmlManager<List<MathRocks.Section>>().Resolve(file);
+                }
+                return _instance;
             }
-        }
-
-        private static XmlHelper Load()
-        {
-            XmlSerializer serializer = new XmlSerializer(typeof(XmlHelper));
-            XmlHelper helper;
-
-            Assembly asm = Assembly.GetExecutingAssembly();
-            // Resource names are prefixed with the assembly's short name, e.g.
-            // "MathRocks.Content.Methods.xml".
-            var assemblyName = asm.FullName.Split(',')[0];
-            Stream stream = asm.GetManifestResourceStream(assemblyName + "." + "Content.Methods.xml");
-            // A missing resource gives a null stream and deserialization fails inside the type
-            // initializer.
-            helper = serializer.Deserialize(stream) as XmlHelper;
-
-            return helper;
+            set { _instance = value; }
         }
     }
 }

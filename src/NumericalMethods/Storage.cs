@@ -53,7 +53,7 @@ namespace NumericalMethods
         }
 
         /// <summary>
-        /// The existing entry is removed and the passed item is not added back.
+        /// The existing entry is replaced by the passed item.
         /// </summary>
         public void Update(StorageItem item)
         {
@@ -64,6 +64,7 @@ namespace NumericalMethods
             {
                 items.RemoveAll(i => i.Id == selectedItem.Id);
             }
+            items.Add(item);
 
             Save(Serialize(items));
         }

@@ -99,13 +99,12 @@ namespace MathRocks.ViewModels
         /// <returns></returns>
         public virtual string GetFormattedResult()
         {
-            // A non-empty _resultString takes priority over the point list for multi-value
-            // results.
+            // A non-empty _resultString takes priority over the single value and the point list.
+            if (!string.IsNullOrEmpty(_resultString))
+                return _resultString;
+
             if (!SingleValueResult())
             {
-                if (!string.IsNullOrEmpty(_resultString))
-                    return _resultString;
-
                 // Each point becomes one line of the results text.
                 var list = _points.AsStringList().Select(s => s.ToString()).ToArray();
                 var sb = string.Join("\n", list);

@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+
+namespace NumericalMethods.Differential
+{
+    /// <summary>
+    /// Modified Euler (midpoint) method for y' = f(x, y) on [a, b], y(a) = y0, in n steps.
+    /// </summary>
+    public class EulerModified : IResult
+    {
+        private readonly List<PointXY> points = new List<PointXY>();
+
+        public EulerModified(string fx, double a, double b, double y0, int n)
+        {
+            double h = (b - a) / n, y = y0;
+            points.Add(new PointXY { X = a, Y = y });
+            for (int i = 0; i < n; i++)
+            {
+                double x = a + i * h;
+                double half = y + h / 2 * Helpers.Function(fx, x, y);
+                y += h * Helpers.Function(fx, x + h / 2, half);
+                points.Add(new PointXY { X = a + (i + 1) * h, Y = y });
+            }
+        }
+
+        public List<PointXY> GetResult()
+        {
+            return points;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace NumericalMethods.Distributions
+{
+    public class DistributionResult
+    {
+        public List<PointXY> Points { get; set; }
+    }
+}

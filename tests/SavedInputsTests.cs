@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using System.Linq;
+using Microsoft.Phone.Marketplace;
+using NumericalMethods;
+using Xunit;
+
+namespace MathRocks.Tests
+{
+    /// <summary>
+    /// Saving a method page's inputs, the saved list's delete and rename, and mailing a result.
+    /// </summary>
+    public class SavedInputsTests
+    {
+        private static readonly string[] SaveQuadratic = { "tap FirstListBox 0", "tap FirstListBox 0", "type a 2", "press save", "back", "back", "tap pivot 1" };
+
+        [Fact]
+        public void SaveListsTheInputsUnderTheirSection()
+        {
+            PhoneSession.ClearStorage();
+
+            var screen = PhoneSession.Run(SaveQuadratic);
+
+            Assert.Contains("== message ==\nYour data has been saved!\n", screen);
+            Assert.Contains("  0. Equations | no name\n", screen);
+            var item = new Storage().GetItems().Single();
+            Assert.Equal(new object[] { 2d, -3d, 2d, 0, 0 }, new object[] { item.A, item.B, item.C, item.SectionIndex, item.MethodIndex });
+        }
+
+        [Fact]
+        public void DeleteRemovesTheRow()
+        {
+            PhoneSession.ClearStorage();
+
+            var screen = PhoneSession.Run(SaveQuadratic.Concat(new[] { "hold 0 delete" }).ToArray());
+
+            Assert.Contains("Are you sure you want to delete this item?", screen);
+            Assert.DoesNotContain("  0. Equations", screen);
+            Assert.Empty(new Storage().GetItems());
+        }
+
+        [Fact]
+        public void RenameStoresAndShowsTheNewNameAndCancelChangesNothing()
+        {
+            PhoneSession.ClearStorage();
+            var keyboard = Console.In;
+            Console.SetIn(new StringReader("my quadratic\n\n"));
+            try
+            {
+                var screen = PhoneSession.Run(SaveQuadratic.Concat(new[] { "hold 0 rename", "hold 0 rename" }).ToArray());
+
+                Assert.Contains("  0. Equations | my quadratic\n", screen);
+                Assert.Equal("my quadratic", new Storage().GetItems().Single().CustomName);
+            }
+            finally
+            {
+                Console.SetIn(keyboard);
+            }
+        }
+
+        [Fact]
+        public void EmailIsRefusedInTrialAndComposesTheResultWhenPaid()
+        {
+            var trial = PhoneSession.Run("tap FirstListBox 0", "tap FirstListBox 0", "press email");
+            LicenseInformation.SetTrialForTest(false);
+            string paid;
+            try
+            {
+                paid = PhoneSession.Run("tap FirstListBox 0", "tap FirstListBox 0", "press email");
+            }
+            finally
+            {
+                LicenseInformation.SetTrialForTest(true);
+            }
+
+            Assert.Contains("== marketplace", trial);
+            Assert.DoesNotContain("== email ==", trial);
+            Assert.Contains("== email ==\nTo: \nSubject: Quadratic\nDescription\n", paid);
+            Assert.Contains("Values\n\na: 1\nb: -3\nc: 2\n\n\nResults\n\n2\n1\n", paid);
+        }
+    }
+}
