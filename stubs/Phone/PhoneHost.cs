@@ -48,10 +48,10 @@ namespace Phone
         /// </summary>
         public bool Execute(string line)
         {
-            string[] words = line.Trim().Split(new[] { ' ' }, 3);
-            string rest = words.Length > 1 ? line.Trim().Substring(words[0].Length + 1) : string.Empty;
+            string[] words = line.Trim().Split(new[] { ' ' }, 3).Concat(new[] { string.Empty, string.Empty }).ToArray();
+            string rest = (words[1] + " " + words[2]).Trim();
             int row;
-            int.TryParse(words.Length > 2 && words[0] == "tap" ? words[2] : words.Length > 1 ? words[1] : null, out row);
+            int.TryParse(words[0] == "tap" ? words[2] : words[1], out row);
             switch (words[0])
             {
                 case "tap":
@@ -69,7 +69,7 @@ namespace Phone
                     var box = Shown(Page).OfType<TextBox>().FirstOrDefault(b => b.Name == words[1]);
                     if (box != null)
                     {
-                        box.Text = words.Length > 2 ? words[2] : string.Empty;
+                        box.Text = words[2];
                     }
                     break;
                 case "press":
@@ -89,7 +89,7 @@ namespace Phone
                 case "hold":
                     var menu = Shown(Page).OfType<ListBox>().Where(l => row < l.Items.Count)
                         .SelectMany(l => Shown(Row(l, row))).Select(ContextMenuService.GetContextMenu).FirstOrDefault(m => m != null);
-                    var item = menu == null || words.Length < 3 ? null : menu.Items.OfType<MenuItem>().FirstOrDefault(m => Equals(m.Header, words[2]));
+                    var item = menu == null ? null : menu.Items.OfType<MenuItem>().FirstOrDefault(m => Equals(m.Header, words[2]));
                     if (item != null)
                     {
                         item.Tap();

@@ -37,8 +37,7 @@ namespace Microsoft.Phone.Controls
     /// </summary>
     public class PhoneApplicationFrame : ContentControl
     {
-        private readonly Stack<KeyValuePair<PhoneApplicationPage, Uri>> backStack = new Stack<KeyValuePair<PhoneApplicationPage, Uri>>();
-        private Uri current;
+        private readonly Stack<PhoneApplicationPage> backStack = new Stack<PhoneApplicationPage>();
 
         public event NavigatedEventHandler Navigated;
 
@@ -59,23 +58,21 @@ namespace Microsoft.Phone.Controls
             page.NavigationContext = new NavigationContext(parts.Length > 1 ? parts[1] : string.Empty);
             if (Content != null)
             {
-                backStack.Push(new KeyValuePair<PhoneApplicationPage, Uri>((PhoneApplicationPage)Content, current));
+                backStack.Push((PhoneApplicationPage)Content);
             }
-            Show(page, source);
+            Show(page);
             return true;
         }
 
         public void GoBack()
         {
-            var previous = backStack.Pop();
-            Show(previous.Key, previous.Value);
+            Show(backStack.Pop());
         }
 
-        private void Show(PhoneApplicationPage page, Uri source)
+        private void Show(PhoneApplicationPage page)
         {
-            current = source;
             Content = page;
-            var e = new NavigationEventArgs(page, source);
+            var e = new NavigationEventArgs();
             page.NavigatedTo(e);
             if (Navigated != null)
             {
@@ -209,15 +206,6 @@ namespace System.Windows.Navigation
 
     public class NavigationEventArgs : EventArgs
     {
-        public NavigationEventArgs(object content, Uri uri)
-        {
-            Content = content;
-            Uri = uri;
-        }
-
-        public object Content { get; private set; }
-
-        public Uri Uri { get; private set; }
     }
 
     public delegate void NavigatedEventHandler(object sender, NavigationEventArgs e);
