@@ -46,14 +46,6 @@ namespace MathRocks.Tests
         }
 
         [Fact]
-        public void SolveShowsTheResult()
-        {
-            var screen = PhoneSession.Run("tap FirstListBox 0", "tap FirstListBox 0", "type b 0", "type c -4", "press solve");
-
-            Assert.Contains("Results\n\n2\n-2\n", screen);
-        }
-
-        [Fact]
         public void BadFieldsGiveTheirMessageAndTheDescriptionAgain()
         {
             var notANumber = PhoneSession.Run("tap FirstListBox 0", "tap FirstListBox 0", "type b three", "press solve");

@@ -247,10 +247,7 @@ namespace System.Windows
 
     public enum VerticalAlignment
     {
-        Top,
-        Center,
-        Bottom,
-        Stretch
+        Center
     }
 
     public class RoutedEventArgs : EventArgs
@@ -267,7 +264,6 @@ namespace System.Windows
 
     public enum MessageBoxResult
     {
-        None,
         OK,
         Cancel
     }
@@ -331,7 +327,6 @@ namespace System.Windows.Data
     public enum BindingMode
     {
         OneWay,
-        OneTime,
         TwoWay
     }
 
