@@ -53,6 +53,20 @@ namespace MathRocks
         void Equation_Loaded(object sender, RoutedEventArgs e)
         {
             CreateControls();
+            // An item opened from the saved list fills the boxes that the method shows.
+            if (!string.IsNullOrEmpty(_guid))
+            {
+                var item = new NumericalMethods.Storage().GetById(_guid);
+                SetBoxValue("a", item.A);
+                SetBoxValue("b", item.B);
+                SetBoxValue("c", item.C);
+                SetBoxValue("d", item.D);
+                SetBoxValue("e", item.E);
+                SetBoxValue("n", item.N);
+                SetBoxValue("y0", item.Y0);
+                SetBoxValue("fx", item.Fx);
+                SetBoxValue("fx1", item.Fx1);
+            }
             tbResult.Text = _solver.GetDescription();
             chart.PlotAreaBackground = new SolidColorBrush((Color)Application.Current.Resources["PhoneBackgroundColor"]);
             chart.AxisForeground = new SolidColorBrush((Color)Application.Current.Resources["PhoneForegroundColor"]);
@@ -66,7 +80,7 @@ namespace MathRocks
             // here. They index the section list and its method list, so they must be in range.
             _sectionIndex = int.Parse(NavigationContext.QueryString["sectionIndex"]);
             _methodIndex = int.Parse(NavigationContext.QueryString["methodIndex"]);
-            var opened = NavigationContext.QueryString.ContainsKey("fromSaved") ? NavigationContext.QueryString["fromSaved"] : string.Empty;
+            _guid = NavigationContext.QueryString.ContainsKey("fromSaved") ? NavigationContext.QueryString["fromSaved"] : string.Empty;
             // The first access loads and caches the section list from XML for the whole app.
             _section = Models.XmlResolverSingleton.Instance[_sectionIndex];
             _method = _section.Methods[_methodIndex];
@@ -106,6 +120,12 @@ namespace MathRocks
             var box = wp.FindName(name) as TextBox;
             if (box == null) return null;
             return box.Text.Trim();
+        }
+        private void SetBoxValue(string name, object value)
+        {
+            var box = wp.FindName(name) as TextBox;
+            if (box != null)
+                box.Text = Convert.ToString(value);
         }
         private void ShowDescription()
         {

@@ -47,6 +47,7 @@ namespace MathRocks
             // Clearing the selection when the page loads again lets the same section be picked
             // again. A -1 selection triggers no navigation.
             FirstListBox.SelectedIndex = -1;
+            SavedListBox.SelectedIndex = -1;
             if (!App.ViewModel.IsDataLoaded)
             {
                 App.ViewModel.LoadData();
@@ -124,6 +125,26 @@ namespace MathRocks
         {
             if (FirstListBox.SelectedIndex != -1)
                 NavigationService.Navigate(new Uri("/Index.xaml?sectionIndex=" + FirstListBox.SelectedIndex, UriKind.Relative));
+        }
+
+        private void SavedListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (SavedListBox.SelectedIndex == -1)
+                return;
+            var item = SavedListBox.Items[SavedListBox.SelectedIndex] as NumericalMethods.StorageItem;
+            // The trial lock holds here as on the section page.
+            if (App.ViewModel.IsInTrialMode && !App.ViewModel.Items[item.SectionIndex].Methods[item.MethodIndex].EnabledInTrialMode)
+            {
+                if (MessageBox.Show(AppResources.FunctionalityNotEnabledInTrial, AppResources.TrialMode, MessageBoxButton.OKCancel) == MessageBoxResult.OK)
+                {
+                    MarketplaceDetailTask marketplaceDetailTask = new MarketplaceDetailTask();
+                    marketplaceDetailTask.Show();
+                }
+            }
+            else
+            {
+                NavigationService.Navigate(new Uri(string.Format("/Equation.xaml?sectionIndex={0}&methodIndex={1}&fromSaved={2}", item.SectionIndex, item.MethodIndex, item.Id), UriKind.Relative));
+            }
         }
 
         private void RemoveFromSaved_Click(object sender, RoutedEventArgs e)

@@ -8,7 +8,8 @@ using Xunit;
 namespace MathRocks.Tests
 {
     /// <summary>
-    /// Saving a method page's inputs, the saved list's delete and rename, and mailing a result.
+    /// Saving a method page's inputs, opening, deleting and renaming a saved row, and mailing a
+    /// result.
     /// </summary>
     public class SavedInputsTests
     {
@@ -25,6 +26,36 @@ namespace MathRocks.Tests
             Assert.Contains("  0. Equations | no name\n", screen);
             var item = new Storage().GetItems().Single();
             Assert.Equal(new object[] { 2d, -3d, 2d, 0, 0 }, new object[] { item.A, item.B, item.C, item.SectionIndex, item.MethodIndex });
+        }
+
+        [Fact]
+        public void TappingASavedRowOpensItsMethodWithTheSavedValues()
+        {
+            PhoneSession.ClearStorage();
+
+            var screen = PhoneSession.Run("tap FirstListBox 2", "tap FirstListBox 0", "type fx 2*x", "type b 3", "press save", "back", "back", "tap pivot 1", "tap SavedListBox 0", "press solve");
+
+            Assert.Contains("---- Equation ----\nINTEGRALS\nsimpson\nf(x)\n[fx: 2*x]\na\n[a: 0]\nb\n[b: 3]\nn\n[n: 100]\nResults\n\n9\n", screen);
+        }
+
+        [Fact]
+        public void SavedRowOfALockedMethodIsNotOpenedInTrial()
+        {
+            PhoneSession.ClearStorage();
+            LicenseInformation.SetTrialForTest(false);
+            try
+            {
+                PhoneSession.Run("tap FirstListBox 0", "tap FirstListBox 4", "press save");
+            }
+            finally
+            {
+                LicenseInformation.SetTrialForTest(true);
+            }
+
+            var screen = PhoneSession.Run("tap pivot 1", "tap SavedListBox 0");
+
+            Assert.Contains("== message: Trial mode ==", screen);
+            Assert.Contains("---- MainPage ----", screen);
         }
 
         [Fact]
