@@ -52,9 +52,11 @@ namespace MathRocks
         }
         void Equation_Loaded(object sender, RoutedEventArgs e)
         {
-            CreateControls();
+            // Loaded fires again when the user comes back from a task; the boxes are kept then.
+            bool firstLoad = wp.Children.Count == 0;
+            if (firstLoad) CreateControls();
             // An item opened from the saved list fills the boxes that the method shows.
-            if (!string.IsNullOrEmpty(_guid))
+            if (firstLoad && !string.IsNullOrEmpty(_guid))
             {
                 var item = new NumericalMethods.Storage().GetById(_guid);
                 SetBoxValue("a", item.A);

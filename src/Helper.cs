@@ -31,7 +31,7 @@ namespace MathRocks
             var textBlock = new TextBlock();
             textBlock.Text = text;
             textBlock.VerticalAlignment = System.Windows.VerticalAlignment.Center;
-            // ActualWidth is still 0 before layout, so this sets the width to 0.
+            // On the phone a TextBlock measures its text when Text is set, so this is twice its width.
             textBlock.Width = textBlock.ActualWidth * 2;
             return textBlock;
         }

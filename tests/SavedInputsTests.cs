@@ -92,7 +92,7 @@ namespace MathRocks.Tests
         [Fact]
         public void EmailIsRefusedInTrialAndComposesTheResultWhenPaid()
         {
-            var trial = PhoneSession.Run("tap FirstListBox 0", "tap FirstListBox 0", "press email");
+            var trial = PhoneSession.Run("tap FirstListBox 0", "tap FirstListBox 0", "type a 2", "press email", "resume");
             LicenseInformation.SetTrialForTest(false);
             string paid;
             try
@@ -106,6 +106,8 @@ namespace MathRocks.Tests
 
             Assert.Contains("== marketplace", trial);
             Assert.DoesNotContain("== email ==", trial);
+            // Back from the marketplace, the page keeps its one set of boxes and what was typed.
+            Assert.Contains("quadratic\na\n[a: 2]\nb\n[b: -3]\nc\n[c: 2]\nDescription", trial);
             Assert.Contains("== email ==\nTo: \nSubject: Quadratic\nDescription\n", paid);
             Assert.Contains("Values\n\na: 1\nb: -3\nc: 2\n\n\nResults\n\n2\n1\n", paid);
         }

@@ -53,7 +53,11 @@ namespace MathRocks.Models
                     // On first run the packaged defaults are read without the schema namespace and
                     // then copied to isolated storage with it.
                     XmlSerializer settingsSerializer = new XmlSerializer(typeof(Settings));
-                    Settings settings = (Settings)settingsSerializer.Deserialize(XmlReader.Create(@"Models/settings.xml"));
+                    Settings settings;
+                    using (XmlReader reader = XmlReader.Create(@"Models/settings.xml"))
+                    {
+                        settings = (Settings)settingsSerializer.Deserialize(reader);
+                    }
                     WriteToFile(isoStore, settings, "settings.xml");
 
                     return settings;

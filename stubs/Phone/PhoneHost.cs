@@ -106,6 +106,7 @@ namespace Phone
                 case "resume":
                     PhoneApplicationService.Current.RaiseDeactivated();
                     PhoneApplicationService.Current.RaiseActivated();
+                    app.RootFrame.Show(Page);
                     break;
             }
             return true;

@@ -33,7 +33,7 @@ namespace Microsoft.Phone.Controls
     /// <summary>
     /// Navigate makes the page whose .xaml the uri names (its x:Class), fills its query string,
     /// calls OnNavigatedTo, raises Navigated, then the page's Loaded; GoBack shows the previous
-    /// page the same way.
+    /// page the same way, and Show the current one again, as on return from a task.
     /// </summary>
     public class PhoneApplicationFrame : ContentControl
     {
@@ -69,7 +69,7 @@ namespace Microsoft.Phone.Controls
             Show(backStack.Pop());
         }
 
-        private void Show(PhoneApplicationPage page)
+        public void Show(PhoneApplicationPage page)
         {
             Content = page;
             var e = new NavigationEventArgs();
