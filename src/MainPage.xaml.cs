@@ -156,9 +156,9 @@ namespace MathRocks
                             MessageBoxButton.OKCancel) == MessageBoxResult.OK)
                 {
                     // The menu item's DataContext is the storage item of its list row.
-                    var number = (sender as MenuItem).DataContext as NumericalMethods.StorageItem;
+                    var item = (sender as MenuItem).DataContext as NumericalMethods.StorageItem;
                     var store = new Storage();
-                    store.Delete(number);
+                    store.Delete(item);
                     // Raising the change notification makes the saved-items list refresh after the
                     // delete.
                     App.ViewModel.NotifyPropertyChanged("StorageItems");
