@@ -99,10 +99,9 @@ namespace NumericalMethods
         {
             get
             {
-                var date = DateAdded;
                 // The date part uses the long form and the time part the short form, both in the
                 // current culture.
-                return date.ToLongDateString() + " " + DateAdded.ToShortTimeString();
+                return DateAdded.ToLongDateString() + " " + DateAdded.ToShortTimeString();
             }
         }
         public Guid Id
