@@ -106,9 +106,9 @@ namespace MathRocks.ViewModels
             if (!SingleValueResult())
             {
                 // Each point becomes one line of the results text.
-                var list = _points.AsStringList().Select(s => s.ToString()).ToArray();
-                var sb = string.Join("\n", list);
-                return string.Format(AppResources.Results + "\n\n{0}", sb);
+                var list = _points.AsStringList().ToArray();
+                var lines = string.Join("\n", list);
+                return string.Format(AppResources.Results + "\n\n{0}", lines);
             }
 
             return string.Format(AppResources.Results + "\n\n{0}", _result);
